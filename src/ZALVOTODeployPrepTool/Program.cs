@@ -1,6 +1,7 @@
 using System;
 using Microsoft.Win32;
 using QuabeNix.Diagnostics;
+using QuabeNix.Helpers;
 using QuabeNix.License;
 
 namespace QuabeNix.ZALVOTODeploy
