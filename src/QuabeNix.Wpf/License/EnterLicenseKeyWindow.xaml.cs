@@ -23,14 +23,15 @@ namespace QuabeNix.License
 
         void OkButton_Click(object sender, RoutedEventArgs e)
         {
+            var entry = AppInfo.Entry;
             AALicense license;
             try {
-                license = AALicense.Parse(this.KeyBox.Text.Trim(), AppInfo.Entry.ProductCode, AppInfo.Entry.BuildDate);
+                license = AALicense.Parse(this.KeyBox.Text.Trim(), entry.ProductCode, entry.BuildDate);
             } catch (FormatException ex) {
                 MessageBox.Show(this, ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
                 return;
             }
-            Registry.SetValue(AppInfo.Entry.ProductRegistryPathLocalMachine, this.upgrade ? "License-Upgrade" : "License", license.ToString());
+            Registry.SetValue(entry.ProductRegistryPathLocalMachine, this.upgrade ? "License-Upgrade" : "License", license.ToString());
             this.DialogResult = true;
         }
 
