@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows;
 using QuabeNix.Diagnostics;
 using QuabeNix.Helpers;
-using QuabeNix.ZALVOTODeploy;
 using Microsoft.Win32;
 using QuabeNix.License;
 using QuabeNix.Updating;
@@ -24,9 +23,7 @@ namespace QuabeNix.ZALVOTODeploy
         [STAThread]
         public static int Main()
         {
-            var promptToContinue = PromptToContinue();
-
-            if (!promptToContinue) {
+            if (!PromptToContinue()) {
                 return 1;
             }
 

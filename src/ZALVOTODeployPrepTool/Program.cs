@@ -36,8 +36,7 @@ namespace QuabeNix.ZALVOTODeploy
 				if (License.IsFullExpired)
 				{
 					var win = new SetupPrepMainWindow();
-					var app = new App();
-					app.Run(win);
+					new App().Run(win);
 				}
 			}
 			catch (Exception ex)
